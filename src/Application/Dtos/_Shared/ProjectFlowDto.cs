@@ -1,0 +1,20 @@
+/*
+ * Plain data: a project flow entry with the inserting user's name, editor role, description and
+ * insert time, plus a request holding an id and a count.
+ */
+namespace Pelrovio.TaldeRel.Application.Dtos._Shared;
+
+public class ProjectFlowDto
+{
+    public Guid Id { get; set; }
+    public string InsertUserFullName { get; set; }
+    public string EditorRole { get; set; }
+    public string Description { get; set; }
+    public DateTime InsertTime { get; set; }
+}
+
+public class ProjectFlowRequestDto
+{
+    public Guid Id { get; set; }
+    public int Count { get; set; }
+}

@@ -1,0 +1,18 @@
+/*
+ * Search filters for works. Every field is nullable, so any combination of criteria can be sent,
+ * including none at all.
+ */
+namespace Pelrovio.TaldeRel.Core.Application.Dtos.Works;
+public class WorkSearchDto
+{
+    public Guid? CollectionId { get; set; }
+    public string? StringSearch { get; set; }
+    public string? Code { get; set; }
+    public string? PhotographerCode { get; set; }
+    public string? OwnerCode { get; set; }
+    public string? OwnerFullName { get; set; }
+    public string? PhotographerFullName { get; set; }
+    public string? PublicFigure { get; set; }
+    public string? Location { get; set; }
+    public DateTime? PictureDate { get; set; }
+}
