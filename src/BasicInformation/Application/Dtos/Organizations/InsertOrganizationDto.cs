@@ -51,12 +51,6 @@ public class InsertOrganizationDto
             result.Messages.Add("کد سازمان اجباری است");
         }
 
-        if (string.IsNullOrWhiteSpace(Code))
-        {
-            result.HttpStatusCode = HttpStatusCode.BadRequest;
-            result.Messages.Add("کد سازمان اجباری است");
-        }
-
         // Email is optional and is pattern-checked only when it holds non-blank text.
         if (!string.IsNullOrWhiteSpace(Email) && !emailRegex.IsMatch(Email))
         {

@@ -53,12 +53,6 @@ public class UpdateOrganizationDto
             result.Messages.Add("کد سازمان اجباری است");
         }
 
-        if (string.IsNullOrWhiteSpace(Code))
-        {
-            result.HttpStatusCode = HttpStatusCode.BadRequest;
-            result.Messages.Add("کد سازمان اجباری است");
-        }
-
         // Email is checked only when it holds non-blank text; a null or blank email is accepted.
         if (!string.IsNullOrWhiteSpace(Email) && !emailRegex.IsMatch(Email))
         {

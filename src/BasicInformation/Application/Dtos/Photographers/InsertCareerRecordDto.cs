@@ -20,6 +20,7 @@ public class InsertCareerRecordDto
 
         if (string.IsNullOrEmpty(Title))
         {
+            result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("عنوان شغلی اجباری است");
         }
 

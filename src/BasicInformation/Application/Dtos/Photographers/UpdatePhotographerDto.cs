@@ -59,27 +59,32 @@ public class UpdatePhotographerDto
 
         if (string.IsNullOrEmpty(FirstName))
         {
+            result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام عکاس الزامی است");
         }
 
         if (string.IsNullOrEmpty(LastName))
         {
+            result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام خانوادگی عکاس الزامی است");
         }
 
         // Runs only for a non-empty code; the check itself is in NationalCodeHelper.
         if (!string.IsNullOrEmpty(NationalCode) && !NationalCodeHelper.NationalCodeIsValid(NationalCode))
         {
+            result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("کد ملی عکاس معتبر نمی‌باشد");
         }
 
         if (!string.IsNullOrEmpty(PhoneNumber) && !regexMobile.IsMatch(PhoneNumber))
         {
+            result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("شماره تماس عکاس معتبر نمی‌باشد");
         }
 
         if (!string.IsNullOrEmpty(TelNumber) && !regexTelNumber.IsMatch(TelNumber))
         {
+            result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("شماره ثابت عکاس معتبر نمی‌باشد");
         }
 

@@ -5,7 +5,7 @@
  */
 using Pelrovio.TaldeRel.Core.Enumeration.Works;
 
-namespace Pelrovio.PS.Auto.Core.Translators; 
+namespace Pelrovio.TaldeRel.Core.Translators; 
 
 public static class MaterialTypeTranslator
 {

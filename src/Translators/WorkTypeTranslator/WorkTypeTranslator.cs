@@ -4,7 +4,7 @@
  */
 using Pelrovio.TaldeRel.Enumeration.Photographers;
 
-namespace Pelrovio.PS.Auto.BasicInformation.Translators;
+namespace Pelrovio.TaldeRel.Translators.WorkTypeTranslator;
 
 public static class WorkTypeTranslator
 {

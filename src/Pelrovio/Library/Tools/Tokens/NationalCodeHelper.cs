@@ -1,0 +1,21 @@
+/*
+ * Checks an Iranian national code: ten digits whose last is a check digit over the first nine.
+ */
+namespace Pelrovio.Library.Tools.Tokens;
+
+public static class NationalCodeHelper
+{
+    public static bool NationalCodeIsValid(string nationalCode)
+    {
+        if (nationalCode.Length != 10 || !nationalCode.All(char.IsAsciiDigit))
+            return false;
+
+        var sum = 0;
+        for (var i = 0; i < 9; i++)
+            sum += (nationalCode[i] - '0') * (10 - i);
+
+        var remainder = sum % 11;
+        var check = nationalCode[9] - '0';
+        return remainder < 2 ? check == remainder : check == 11 - remainder;
+    }
+}
