@@ -58,7 +58,9 @@ public static class Backend
         app.MapDelete($"/{Records}/Delete/{{id}}", (string resource, string id) =>
         {
             lock (store)
-                return store.Table(resource).Remove(store.Find(resource, "Id", id)!) ? Json(new ResponseDto()) : Results.NotFound();
+                return store.Find(resource, "Id", id) is { } record && store.Table(resource).Remove(record)
+                    ? Json(new ResponseDto())
+                    : Results.NotFound();
         });
 
         app.MapGet($"/{Records}/{{call}}/{{key}}", (string resource, string call, string key) =>
