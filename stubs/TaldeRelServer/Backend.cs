@@ -5,6 +5,7 @@
  * sent: status 200 with a ResponseDto body, or 404 where the id, name or key is unknown.
  */
 using System.Net;
+using System.Net.Http.Headers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Pelrovio.Library.Dtos.Pagination;
@@ -293,11 +294,11 @@ public static class Backend
     }
 
     /// <summary>
-    /// The issued token that the request's Authorization header carries, if any.
+    /// The issued token that the request's Bearer Authorization header carries, if any.
     /// </summary>
     private static IssuedToken? Caller(Store store, HttpRequest request)
     {
-        var token = request.Headers.Authorization.ToString();
+        var token = AuthenticationHeaderValue.TryParse(request.Headers.Authorization, out var header) ? header.Parameter : null;
         return store.Tokens.FirstOrDefault(issued => issued.Token.Token == token);
     }
 

@@ -50,8 +50,8 @@ public class BasicInformationValidationTests
         Check.Valid(new InsertContactDto { FirstName = "علی", LastName = "رضایی", FatherName = "حسن", NationalCode = "x", Code = "C1" }.Validate());
 
         Check.Invalid(new UpdateContactDto().Validate(),
-            "شناسه شخص الزامی است", "نام شخص الزامی است", "نام خانوادگی شخص الزامی است", "نام پدر شخص الزامی است", "کد ملی شخص الزامی است");
-        Check.Valid(new UpdateContactDto { Id = Guid.NewGuid(), FirstName = "علی", LastName = "رضایی", FatherName = "حسن", NationalCode = "x" }.Validate());
+            "شناسه شخص الزامی است", "نام شخص الزامی است", "نام خانوادگی شخص الزامی است", "نام پدر شخص الزامی است", "کد ملی شخص الزامی است", "کد مالک شخص الزامی است");
+        Check.Valid(new UpdateContactDto { Id = Guid.NewGuid(), FirstName = "علی", LastName = "رضایی", FatherName = "حسن", NationalCode = "x", Code = "C1" }.Validate());
     }
 
     [Fact]

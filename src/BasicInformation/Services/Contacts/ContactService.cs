@@ -1,7 +1,7 @@
 /*
  * Client for the remote Contact endpoints: fetch by id, paged list with a sort option, insert,
- * update and delete. Each method builds a relative path, optionally sets the Authorization header
- * on the one shared HttpClient, sends the request, and turns the reply into the DTO it returns
+ * update and delete. Each method builds a relative path, optionally sets a Bearer Authorization
+ * header on that one request, sends it, and turns the reply into the DTO it returns
  * instead of throwing. On a 2xx status the returned object is exactly what the server's JSON body
  * held. On any other status it carries only the HTTP status. On an exception it carries the
  * exception text and the status seen so far, or InternalServerError if no response arrived.
@@ -19,8 +19,7 @@ namespace Pelrovio.TaldeRel.BasicInformation.Services.Contacts;
 public class ContactService : IContactService
 {
     /// <summary>
-    /// Settable from outside; later calls then use that client's BaseAddress and headers, including
-    /// any Authorization value left from before.
+    /// Settable from outside; later calls then use that client's BaseAddress and default headers.
     /// </summary>
     public HttpClient _httpClient { get; set; }
     /// <summary>
@@ -45,15 +44,14 @@ public class ContactService : IContactService
         try
         {
             string requestUri = $"/Contact/GetItemById/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                // Only set when a token is given; a call without one reuses whatever value an
-                // earlier call left on the shared client.
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                // Only set when a token is given, and only on this request.
+
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
-            var response = await _httpClient.GetAsync(
-                    requestUri: requestUri
-                );
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             // Set early so the failure branch and the catch block report the real status; on
             // success the deserialized body overwrites it.
@@ -90,15 +88,14 @@ public class ContactService : IContactService
         try
         {
             string requestUri = "/Contact/GetList";
+            var request = new HttpRequestMessage(HttpMethod.Post, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             StringContent content = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(
-                    requestUri: requestUri,
-                    content: content
-                );
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -132,15 +129,14 @@ public class ContactService : IContactService
         try
         {
             string requestUri = "/Contact/Insert";
+            var request = new HttpRequestMessage(HttpMethod.Post, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             StringContent content = new StringContent(JsonConvert.SerializeObject(insertContactDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(
-                    requestUri: requestUri,
-                    content: content
-                );
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -172,15 +168,14 @@ public class ContactService : IContactService
         try
         {
             string requestUri = "/Contact/Update";
+            var request = new HttpRequestMessage(HttpMethod.Put, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             StringContent content = new StringContent(JsonConvert.SerializeObject(updateContactDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PutAsync(
-                    requestUri: requestUri,
-                    content: content
-                );
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -213,13 +208,12 @@ public class ContactService : IContactService
         try
         {
             string requestUri = $"/Contact/Delete/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Delete, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
-            var response = await _httpClient.DeleteAsync(
-                    requestUri: requestUri
-                );
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

@@ -1,11 +1,11 @@
 /*
- * Wraps the remote service's KeepingLocation endpoints in five async calls. Insert and GetList
- * send the argument as a JSON body over POST, Update sends it over PUT, and GetItem and Delete put
- * the Guid in the path. Every call runs the same steps: set the Authorization header when a token
- * is given, send the request, then on a 2xx status deserialize the body into the result, or
- * otherwise return a result carrying only the status code. Exceptions never escape; their message
- * goes into Messages. All calls share one HttpClient, so a token set by one call stays on the
- * client for later calls that pass none.
+ * Wraps the remote service's KeepingLocation endpoints in five async calls. Insert and GetList send
+ * the argument as a JSON body over POST, Update sends it over PUT, and GetItem and Delete put the
+ * Guid in the path. Every call runs the same steps: set a Bearer Authorization header on the
+ * request when a token is given, send the request, then on a 2xx status deserialize the body into
+ * the result, or otherwise return a result carrying only the status code. Exceptions never escape;
+ * their message goes into Messages. All calls share one HttpClient, but a token goes only with the
+ * call that passes it.
  */
 using Pelrovio.Library.Dtos.Pagination;
 using Pelrovio.Library.Dtos.Response;
@@ -43,20 +43,19 @@ public class KeepingLocationService
         try
         {
             string requestUri = "/KeepingLocation/Insert";
+            var request = new HttpRequestMessage(HttpMethod.Post, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                // The whole token string becomes the header's scheme, with no parameter, and
-                // replaces any earlier value. A null or empty token skips this step, so the header
-                // from an earlier call is still sent.
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                // The header reads Bearer followed by the token, on this request only. A null or
+                // empty token skips this step, so the request has no Authorization header.
+
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             // Serialized with Newtonsoft defaults and sent as UTF-8 with the application/json
             // media type.
             StringContent content = new StringContent(JsonConvert.SerializeObject(insertKeepingLocationDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(
-                    requestUri: requestUri,
-                    content: content
-                );
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             // Recorded before the body is read, so a failure while deserializing still reports the
             // real status in the catch block.
             statusCode = response.StatusCode;
@@ -98,15 +97,14 @@ public class KeepingLocationService
         try
         {
             string requestUri = "/KeepingLocation/Update";
+            var request = new HttpRequestMessage(HttpMethod.Put, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             StringContent content = new StringContent(JsonConvert.SerializeObject(updateKeepingLocationDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PutAsync(
-                    requestUri: requestUri,
-                    content: content
-                );
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -139,13 +137,12 @@ public class KeepingLocationService
         try
         {
             string requestUri = $"/KeepingLocation/GetItem/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
-            var response = await _httpClient.GetAsync(
-                    requestUri: requestUri
-                );
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -177,13 +174,12 @@ public class KeepingLocationService
         try
         {
             string requestUri = $"/KeepingLocation/Delete/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Delete, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
-            var response = await _httpClient.DeleteAsync(
-                    requestUri: requestUri
-                );
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -217,15 +213,14 @@ public class KeepingLocationService
         try
         {
             string requestUri = "/KeepingLocation/GetList";
+            var request = new HttpRequestMessage(HttpMethod.Post, requestUri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             StringContent content = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(
-                    requestUri: requestUri,
-                    content: content
-                );
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

@@ -2,8 +2,8 @@
  * Wraps the /Organization endpoints in async methods that always return a result rather than
  * throwing. A lookup by id and a paged, sortable list return organization data. Insert, Update and
  * Delete return a plain ResponseDto with status and messages only. The constructor's single
- * HttpClient is shared by all methods, so the base address and the last Authorization header
- * persist between calls. A 2xx reply is deserialized over the local result. A non-2xx reply
+ * HttpClient is shared by all methods, so the base address persists between calls; a token goes
+ * only with its own request. A 2xx reply is deserialized over the local result. A non-2xx reply
  * returns defaults with the status. An exception returns its message, with 500 unless a reply had
  * already arrived.
  */
@@ -40,13 +40,15 @@ public class OrganizationService
         try
         {
             var url = $"/Organization/GetItemById/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Get, url);
             if (!string.IsNullOrEmpty(token))
             {
-                // Stays set on the shared client for every later call, with or without a token.
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                // Set on this request only, so a later call without a token sends none.
+
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -76,16 +78,18 @@ public class OrganizationService
         try
         {
             var url = $"/Organization/GetList";
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // Paging, search fields and the OrganizationSortEnum sort go together as one JSON POST
             // body.
             var postData = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
 
-            var response = await _httpClient.PostAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -116,16 +120,18 @@ public class OrganizationService
         try
         {
             var url = "/Organization/Insert";
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // Serialized as UTF-8 JSON. The reply carries status and messages only, not the
             // created organization.
             var postData = new StringContent(JsonConvert.SerializeObject(insertOrganizationDto), Encoding.UTF8, "application/json");
 
-            var response = await _httpClient.PostAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -153,15 +159,17 @@ public class OrganizationService
         try
         {
             var url = $"/Organization/Update";
+            var request = new HttpRequestMessage(HttpMethod.Put, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var postData = new StringContent(JsonConvert.SerializeObject(updateOrganizationDto), Encoding.UTF8, "application/json");
 
             // Sent as PUT. Any error text in a non-2xx body is not read.
-            var response = await _httpClient.PutAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -189,13 +197,14 @@ public class OrganizationService
         try
         {
             var url = $"/Organization/Delete/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Delete, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // DELETE sends no body. Only a 2xx reply's body is deserialized.
-            var response = await _httpClient.DeleteAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

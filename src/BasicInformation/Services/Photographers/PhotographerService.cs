@@ -2,7 +2,7 @@
  * Wraps the /Photographer endpoints in async methods that return a result object instead of
  * throwing. Reads (GetItemById and the paged GetList) return typed photographer data. Insert,
  * Update and Delete return only an untyped ResponseDto, so no saved entity comes back from a
- * write. The single shared HttpClient keeps its base address and the last token set by any call.
+ * write. The single shared HttpClient keeps its base address; a token goes only with its own call.
  * Each method follows the same order: build the path, set the token if one is given, send, record
  * the status, then deserialize a 2xx body or fall back to the default result.
  */
@@ -20,7 +20,7 @@ namespace Pelrovio.TaldeRel.BasicInformation.Services.Photographers;
 public class PhotographerService
 {
     /// <summary>
-    /// Shared by every method. Setting a new client replaces the base address and any token header.
+    /// Shared by every method. Setting a new client replaces the base address.
     /// </summary>
     public HttpClient _httpClient { get; set; }
 
@@ -39,14 +39,15 @@ public class PhotographerService
         try
         {
             var url = $"/Photographer/GetItemById/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Get, url);
             if (!string.IsNullOrEmpty(token))
             {
-                // Persists on the shared client, so later calls without a token still send this
-                // one.
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                // Set on this request only, so later calls without a token send none.
+
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -79,14 +80,15 @@ public class PhotographerService
         try
         {
             var url = $"/Photographer/Delete/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Delete, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // DELETE sends no body. Success is judged only by a 2xx status before the body is
             // read.
-            var response = await _httpClient.DeleteAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -118,15 +120,17 @@ public class PhotographerService
         try
         {
             var url = "/Photographer/Insert";
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // The DTO is serialized with Newtonsoft defaults and sent as UTF-8 JSON.
             var postData = new StringContent(JsonConvert.SerializeObject(insertPhotographerDto), System.Text.Encoding.UTF8, "application/json");
 
-            var response = await _httpClient.PostAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -154,16 +158,18 @@ public class PhotographerService
         try
         {
             var url = $"/Photographer/Update";
+            var request = new HttpRequestMessage(HttpMethod.Put, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var postData = new StringContent(JsonConvert.SerializeObject(updatePhotographerDto), System.Text.Encoding.UTF8, "application/json");
 
             // PUT with the full DTO. On a non-2xx reply the body is ignored and only the status is
             // returned.
-            var response = await _httpClient.PutAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -195,14 +201,16 @@ public class PhotographerService
         try
         {
             var url = $"/Photographer/GetList";
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var postData = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
 
-            var response = await _httpClient.PostAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

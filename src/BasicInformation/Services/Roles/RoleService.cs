@@ -2,8 +2,8 @@
  * Wraps the /Role endpoints of the back end in async methods that never throw to their caller.
  * Each method builds a relative URL, optionally sets the access token, sends a GET, POST, PUT or
  * DELETE, and turns the reply into a result object. A POST or PUT carries its DTO as a JSON body.
- * All methods share the one HttpClient made in the constructor, so its base address and any
- * Authorization header set by one call carry over to every later call on the same instance. A 2xx
+ * All methods share the one HttpClient made in the constructor and its base address; a token is
+ * sent as a Bearer Authorization header on the one request it was passed with. A 2xx
  * reply is deserialized whole. Any other status, or any exception, yields a default result holding
  * the status code and, for an exception, its message.
  */
@@ -18,8 +18,8 @@ namespace Pelrovio.TaldeRel.BasicInformation.Services.Roles;
 public class RoleService
 {
     /// <summary>
-    /// Replacing this client after construction also drops the base address and any token set so
-    /// far, unless the new client carries its own.
+    /// Replacing this client after construction also drops the base address, unless the new client
+    /// carries its own.
     /// </summary>
     public HttpClient _httpClient { get; set; }
 
@@ -41,19 +41,16 @@ public class RoleService
             // The Guid is written in its default hyphenated form, 32 hex digits in groups of
             // 8-4-4-4-12.
             var url = $"/Role/Delete/{id}";
-            // A null or empty token leaves the header as it is, so a token set by an earlier call
-            // on this instance is sent again. Concurrent calls with different tokens may send
-            // either one.
+            // A null or empty token sends the request with no Authorization header.
+            var request = new HttpRequestMessage(HttpMethod.Delete, url);
             if (!string.IsNullOrEmpty(token))
             {
-                // The whole token becomes the header's scheme with no parameter, so the header
-                // value is exactly the string passed. A string that is not a valid header token,
-                // such as one containing a space, makes this constructor throw, and the catch
-                // returns its message with status 500.
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                // The header reads Bearer followed by the token, on this request only.
+
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.DeleteAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -93,14 +90,16 @@ public class RoleService
         try
         {
             var url = $"/Role/GetList";
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var postData = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), System.Text.Encoding.UTF8, "application/json");
 
-            var response = await _httpClient.PostAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -131,12 +130,13 @@ public class RoleService
         try
         {
             var url = $"/Role/GetRoleById/{id}";
+            var request = new HttpRequestMessage(HttpMethod.Get, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -166,12 +166,13 @@ public class RoleService
             // roleName is appended unescaped, so a '/', '?' or '#' in it changes the path or
             // starts a query or fragment. Callers must pass a plain name.
             var url = $"/Role/GetRoleByName/" + roleName;
+            var request = new HttpRequestMessage(HttpMethod.Get, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -203,14 +204,16 @@ public class RoleService
         try
         {
             var url = "/Role/Insert";
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var postData = new StringContent(JsonConvert.SerializeObject(insertRoleDto), System.Text.Encoding.UTF8, "application/json");
 
-            var response = await _httpClient.PostAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -238,16 +241,18 @@ public class RoleService
         try
         {
             var url = $"/Role/Update";
+            var request = new HttpRequestMessage(HttpMethod.Put, url);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var postData = new StringContent(JsonConvert.SerializeObject(updateRoleDto), System.Text.Encoding.UTF8, "application/json");
 
             // Update goes out as PUT with the whole DTO. Only a 2xx reply's body supplies the
             // returned role.
-            var response = await _httpClient.PutAsync(url, postData);
+            request.Content = postData;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

@@ -1,9 +1,9 @@
 /*
  * Reads and adds system configuration settings through the web API, using the same request pattern
- * as the user client. Each call optionally sets the shared client's Authorization header and sends
- * to a fixed path under /SystemConfiguration. It returns a response DTO holding either the
- * server's JSON body or the status code and exception message of a failed call. One HttpClient per
- * instance carries the base address, and any header set earlier, into every later request.
+ * as the user client. Each call optionally sets a Bearer Authorization header on its own request
+ * and sends to a fixed path under /SystemConfiguration. It returns a response DTO holding either
+ * the server's JSON body or the status code and exception message of a failed call. One HttpClient
+ * per instance carries the base address into every request.
  */
 using Pelrovio.Library.Dtos.Response;
 using Pelrovio.TaldeRel.BasicInformation.Application.Dtos.SystemConfigurations;
@@ -20,8 +20,8 @@ public class SystemConfigurationService
 {
     #region Properties
     /// <summary>
-    /// Public and settable; an Authorization header set on it by one call stays on it for every
-    /// later call on this instance.
+    /// Public and settable; every later call on this instance goes through it.
+
     /// </summary>
     public HttpClient _httpClient { get; set; }
     #endregion
@@ -50,12 +50,13 @@ public class SystemConfigurationService
         {
             var uri = "/SystemConfiguration/GetList";
 
+            var request = new HttpRequestMessage(HttpMethod.Get, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -84,16 +85,16 @@ public class SystemConfigurationService
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
-            // The key is appended without URL escaping, so a key containing '/' or '?' changes the
-            // request path or starts a query string instead of being sent as part of the key.
-            var uri = "/SystemConfiguration/GetItem/" + key;
+            // The key is URL-escaped, so a key containing '/' or '?' is sent as part of the key.
+            var uri = "/SystemConfiguration/GetItem/" + Uri.EscapeDataString(key);
 
+            var request = new HttpRequestMessage(HttpMethod.Get, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -127,12 +128,14 @@ public class SystemConfigurationService
         {
             var uri = "/SystemConfiguration/Insert";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             var json = new StringContent(JsonConvert.SerializeObject(insertSystemConfigurationDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

@@ -1,11 +1,11 @@
 /*
- * Wraps the user endpoints of a web API in one method per call. Each method optionally sets the
- * shared client's Authorization header from the token. It then sends a GET, POST, PUT or DELETE to
- * a fixed path and turns the reply into a response DTO. All methods share one pattern: a local
- * default DTO carries the HTTP status when the reply is not a success, the server's JSON body
- * replaces it on success, and any thrown exception is caught into Messages. Callers therefore get
- * a DTO back rather than an exception. The HttpClient and its default headers are shared by every
- * call on an instance, so a token set by one call stays in force for later calls that pass none.
+ * Wraps the user endpoints of a web API in one method per call. Each method optionally sets a
+ * Bearer Authorization header from the token on its own request. It then sends a GET, POST, PUT or
+ * DELETE to a fixed path and turns the reply into a response DTO. All methods share one pattern: a
+ * local default DTO carries the HTTP status when the reply is not a success, the server's JSON body
+ * replaces it on success, and any thrown exception is caught into Messages. Callers therefore get a
+ * DTO back rather than an exception. The HttpClient and its default headers are shared by every
+ * call on an instance; a token goes only with the call that passes it.
  */
 using Pelrovio.Library.Dtos.Pagination;
 using Pelrovio.Library.Dtos.Response;
@@ -24,8 +24,7 @@ using System.Threading.Tasks;
 namespace Pelrovio.TaldeRel.BasicInformation.Services.Users;
 /// <summary>
 /// Each instance owns one HttpClient bound to one server address. No method needs another to have
-/// run first, except that an Authorization header set by an earlier call carries over to every
-/// later one.
+/// run first.
 /// </summary>
 public class UserService
 {
@@ -70,19 +69,19 @@ public class UserService
         {
             var uri = "/User/GetList";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                // The token is passed as the header's scheme with no parameter, so the header
-                // value is the raw token text. A caller wanting a scheme word such as Bearer must
-                // include it in the token string. The header is not cleared when token is null,
-                // which is how an earlier token carries over.
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                // The header reads Bearer followed by the token, on this request only; with no
+                // token the request has no Authorization header.
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // Newtonsoft uses its default settings here, so properties go out under their declared
             // names unless attributes on the DTO say otherwise.
             var json = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             // Recorded before the body is read, so a later failure in reading or parsing still
             // reports the status the server actually sent.
             statusCode = response.StatusCode;
@@ -132,12 +131,13 @@ public class UserService
         {
             var uri = $"/User/GetUserById/{id}";
 
+            var request = new HttpRequestMessage(HttpMethod.Get, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -172,12 +172,13 @@ public class UserService
             // of a/b requests /User/GetUserByUserName/a/b.
             var uri = "/User/GetUserByUserName/" + userName;
 
+            var request = new HttpRequestMessage(HttpMethod.Get, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.GetAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -210,13 +211,15 @@ public class UserService
         {
             var uri = "/User/Insert";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var json = new StringContent(JsonConvert.SerializeObject(insertUserDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -243,8 +246,7 @@ public class UserService
     /// <summary>
     /// Posts the credentials and hands back whatever the server answers. A non-success code gives
     /// the default DTO with only that code, and a success code gives the server's DTO. The token is
-    /// optional, so a login can run without one, but a token left on the client by an earlier call
-    /// is still sent.
+    /// optional, so a login can run without one.
     /// </summary>
     public async Task<ResponseDto<UserDto>> ValidateUser(ValidateUserDto loginDto, string? token = null)
     {
@@ -254,13 +256,15 @@ public class UserService
         {
             var uri = "/User/ValidateUser";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var json = new StringContent(JsonConvert.SerializeObject(loginDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -290,14 +294,16 @@ public class UserService
         {
             var uri = "/User/Update";
 
+            var request = new HttpRequestMessage(HttpMethod.Put, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var json = new StringContent(JsonConvert.SerializeObject(updateUserDto), Encoding.UTF8, "application/json");
             // Sends the changes with PUT; apart from the verb, the flow matches Insert.
-            var response = await _httpClient.PutAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -331,12 +337,13 @@ public class UserService
         {
             var uri = $"/User/Disable/{id}";
 
+            var request = new HttpRequestMessage(HttpMethod.Delete, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
-            var response = await _httpClient.DeleteAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -369,15 +376,16 @@ public class UserService
         {
             var uri = "/User/GetCurrentUserRoles";
 
+            var request = new HttpRequestMessage(HttpMethod.Get, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // The request carries no user id and no body. The only thing identifying the user is
-            // the Authorization header: either the token passed here or one left on the client by
-            // an earlier call.
-            var response = await _httpClient.GetAsync(uri);
+            // the Authorization header made from the token passed here.
+
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -412,13 +420,15 @@ public class UserService
         {
             var uri = "/User/ValidatePassword";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var json = new StringContent(JsonConvert.SerializeObject(insertUserDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -448,14 +458,15 @@ public class UserService
         {
             var uri = $"/User/ResetPasswordRequest/{id}";
 
+            var request = new HttpRequestMessage(HttpMethod.Delete, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // Sends DELETE with the id in the path and no body, the same shape of request as
             // Disable and Enable.
-            var response = await _httpClient.DeleteAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -485,14 +496,15 @@ public class UserService
         {
             var uri = $"/User/Enable/{id}";
 
+            var request = new HttpRequestMessage(HttpMethod.Delete, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             // Uses DELETE, the same verb as Disable. Only the Enable or Disable segment of the
             // path distinguishes the two requests.
-            var response = await _httpClient.DeleteAsync(uri);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -522,13 +534,15 @@ public class UserService
         {
             var uri = "/User/ResetPassword";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             // Posts the reset data as JSON; the flow matches ValidatePassword.
             var json = new StringContent(JsonConvert.SerializeObject(resetPasswordDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)
@@ -562,13 +576,15 @@ public class UserService
         {
             var uri = "/User/GenerateChangePasswordToken";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, uri);
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 
             var json = new StringContent(JsonConvert.SerializeObject(validateUserDto), Encoding.UTF8, "application/json");
-            var response = await _httpClient.PostAsync(uri, json);
+            request.Content = json;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
             if (response.IsSuccessStatusCode)

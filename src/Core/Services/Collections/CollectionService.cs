@@ -1,10 +1,11 @@
 /*
  * Calls the remote /Collection endpoints to read, list, create, update and delete photo
- * collections, read their workflow, and ask two yes/no questions: whether a given photographer or
- * a given owner has any collection. Every method builds a default result, optionally sets the
- * client-wide Authorization header, and sends one request. It returns the server's parsed body
- * only for a 2xx status, and otherwise a result carrying the status code and, after an exception,
- * the exception message. Nothing is thrown to the caller once the request step is reached.
+ * collections, read their workflow, and ask two yes/no questions: whether a given photographer or a
+ * given owner has any collection. Every method builds a default result, optionally sets a Bearer
+ * Authorization header on its request, and sends that one request. It returns the server's parsed
+ * body only for a 2xx status, and otherwise a result carrying the status code and, after an
+ * exception, the exception message. Nothing is thrown to the caller once the request step is
+ * reached.
  */
 using Pelrovio.Library.Dtos.Pagination;
 using Pelrovio.Library.Dtos.Response;
@@ -53,14 +54,16 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/GetItem/{id}";
 
-                // An empty token skips this line, so the request goes out with whatever
-                // Authorization header an earlier call left on the client, or none.
+                // An empty token skips the header, so the request goes out with no Authorization
+                // header.
+
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
                 // The Guid is interpolated with its default hyphenated text form, so the path
                 // always has 36 characters after the final slash.
-                var response = await _httpClient.GetAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -104,10 +107,11 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/Delete/{id}";
 
+                var request = new HttpRequestMessage(HttpMethod.Delete, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.DeleteAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -146,13 +150,14 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/GetList";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
                 // The whole pagination object is serialized, so paging values and search fields
                 // reach the server exactly as the caller filled them.
-                var response = await _httpClient.PostAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -188,11 +193,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/Insert";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PostAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(insertCollectionDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(insertCollectionDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -229,11 +235,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/Update";
 
+                var request = new HttpRequestMessage(HttpMethod.Put, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PutAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(updateCollectionDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(updateCollectionDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -271,11 +278,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/GetWorkFlow";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PostAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(workFlowRequestDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(workFlowRequestDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -313,10 +321,11 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/PhotographerHasCollection/{photographerId}";
 
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.GetAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -353,10 +362,11 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
             {
                 var url = $"/Collection/OwnerHasCollection/{ownerId}";
 
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.GetAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 

@@ -1,6 +1,6 @@
 /*
- * Wraps the remote /Project endpoints as async methods that each send one HTTP request and return
- * a DTO instead of throwing. Each method first sets the shared client's Authorization header when
+ * Wraps the remote /Project endpoints as async methods that each send one HTTP request and return a
+ * DTO instead of throwing. Each method first sets a Bearer Authorization header on its request when
  * it gets a token. It then sends its argument as JSON or its id in the path. A 2xx reply returns
  * the server's deserialized body, and any other status returns a locally built result holding only
  * the status code. Any exception, whether from the network, a timeout or JSON parsing, becomes a
@@ -50,18 +50,18 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/Insert";
 
-                // Sets a default header on the shared client rather than on this request. It stays
-                // for later calls, and a null or empty token leaves any earlier header in place,
-                // so calls on one instance share whichever token was set last. The token string is
-                // used as the header's scheme, so the header value is the raw token with no Bearer
-                // prefix.
+                // Sets the header on this request only, so calls on one instance never share a
+                // token, and a null or empty token sends none. The header reads Bearer followed by
+                // the token.
+
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
                 // Serialized with Newtonsoft's default settings, so property names go out as
                 // declared and null properties are included.
-                var response = await _httpClient.PostAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(insertProjectDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(insertProjectDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 // Recorded before the body is read, so that if deserialization then throws, the
                 // catch block reports the real reply code rather than 500.
                 statusCode = response.StatusCode;
@@ -110,11 +110,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/GetList";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PostAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -151,12 +152,13 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/GetItem/{id}";
 
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
                 // GET sends no body. The id goes into the path in Guid's default hyphenated form,
                 // for example /Project/GetItem/6b1d2e4a-93c0-4f57-8a21-d0e4c3b7f915.
-                var response = await _httpClient.GetAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -193,11 +195,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/Update";
 
+                var request = new HttpRequestMessage(HttpMethod.Put, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PutAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(updateProjectDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(updateProjectDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -234,10 +237,11 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/Delete/{id}";
 
+                var request = new HttpRequestMessage(HttpMethod.Delete, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.DeleteAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -274,11 +278,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/Refer";
 
+                var request = new HttpRequestMessage(HttpMethod.Put, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PutAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(projectReferralDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(projectReferralDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -315,11 +320,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/ChangeStatus";
 
+                var request = new HttpRequestMessage(HttpMethod.Put, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PutAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(changeStatusDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(changeStatusDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -358,11 +364,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
             {
                 var url = $"/Project/GetWorkFlow";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-                var response = await _httpClient.PostAsync(url,
-                    new StringContent(JsonConvert.SerializeObject(projectFlowRequestDto), Encoding.UTF8, "application/json"));
+                request.Content = new StringContent(JsonConvert.SerializeObject(projectFlowRequestDto), Encoding.UTF8, "application/json");
+                var response = await _httpClient.SendAsync(request);
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
 

@@ -1,10 +1,10 @@
 /*
  * Client for the remote work endpoints: each method builds a relative path under /Work, optionally
- * sets an authorization header, sends a JSON body or none, and maps the reply onto a result
- * object. All five methods share one HttpClient and follow the same pattern. The status starts as
- * InternalServerError and is replaced by the real HTTP status once a reply arrives. A success body
- * is deserialized into the returned object, and any exception becomes a result whose Messages
- * holds only the exception message, so no method throws to its caller.
+ * sets a Bearer authorization header on the request, sends a JSON body or none, and maps the reply
+ * onto a result object. All five methods share one HttpClient and follow the same pattern. The
+ * status starts as InternalServerError and is replaced by the real HTTP status once a reply
+ * arrives. A success body is deserialized into the returned object, and any exception becomes a
+ * result whose Messages holds only the exception message, so no method throws to its caller.
  */
 using Pelrovio.Library.Dtos.Pagination;
 using Pelrovio.Library.Dtos.Response;
@@ -44,17 +44,17 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
             try
             {
                 var url = $"/Work/Insert";
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
                 {
-                    // The single-argument constructor puts the whole token in the scheme position,
-                    // so the header reads just the token; a value containing a space is refused by
-                    // that constructor and lands in the catch. The header stays on the shared
-                    // client, so later calls made without a token still send it, and concurrent
-                    // calls see the same value.
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    // The header reads Bearer followed by the token and goes with this request
+                    // only, so later or concurrent calls never send another call's token.
+
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
                 var body = new StringContent(JsonConvert.SerializeObject(insertWorkDto), Encoding.UTF8, "application/json");
-                var responseResult = await _httpClient.PostAsync(url, body);
+                request.Content = body;
+                var responseResult = await _httpClient.SendAsync(request);
                 statusCode = responseResult.StatusCode;
                 // On success this object is replaced wholesale by the deserialized reply below, so
                 // the returned HttpStatusCode is whatever the JSON carried, not this assignment.
@@ -95,14 +95,16 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
             try
             {
                 var url = $"/Work/GetList";
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
                 // The paging request with its WorkSearchDto filter is sent as a JSON POST body,
                 // not as query parameters.
                 var body = new StringContent(JsonConvert.SerializeObject(paginationRequestDto), Encoding.UTF8, "application/json");
-                var responseResult = await _httpClient.PostAsync(url, body);
+                request.Content = body;
+                var responseResult = await _httpClient.SendAsync(request);
                 statusCode = responseResult.StatusCode;
                 result.HttpStatusCode = statusCode;
 
@@ -142,11 +144,12 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
                 // The Guid is formatted with hyphens, for example
                 // /Work/GetItem/3f2504e0-4f89-11d3-9a0c-0305e82c3301, and no body is sent.
                 var url = $"/Work/GetItem/{id}";
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
-                var responseResult = await _httpClient.GetAsync(url);
+                var responseResult = await _httpClient.SendAsync(request);
                 statusCode = responseResult.StatusCode;
                 result.HttpStatusCode = statusCode;
                 if (responseResult.IsSuccessStatusCode)
@@ -178,15 +181,17 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
             try
             {
                 var url = $"/Work/Update";
+                var request = new HttpRequestMessage(HttpMethod.Put, url);
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
                 var body = new StringContent(JsonConvert.SerializeObject(updateWorkDto), Encoding.UTF8, "application/json");
                 // Update is the only call that uses PUT; the whole UpdateWorkDto goes in the JSON
                 // body, and the path carries no id, so the target work is identified only by that
                 // dto.
-                var responseResult = await _httpClient.PutAsync(url, body);
+                request.Content = body;
+                var responseResult = await _httpClient.SendAsync(request);
                 statusCode = responseResult.StatusCode;
                 result.HttpStatusCode = statusCode;
                 if (responseResult.IsSuccessStatusCode)
@@ -218,14 +223,15 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
             try
             {
                 var url = $"/Work/Delete/{id}";
+                var request = new HttpRequestMessage(HttpMethod.Delete, url);
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
 
                 // DELETE carries no body; the id in the path is the only thing sent, plus the
                 // authorization header if one is set.
-                var responseResult = await _httpClient.DeleteAsync(url);
+                var responseResult = await _httpClient.SendAsync(request);
 
                 statusCode = responseResult.StatusCode;
                 result.HttpStatusCode = statusCode;

@@ -39,12 +39,14 @@ namespace Pelrovio.TaldeRel.FileManager.Services.Contents
             try
             {
                 var url = $"/Content/Insert";
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(token);
+                    request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
                 var body = new StringContent(JsonConvert.SerializeObject(insertContentDto), Encoding.UTF8, "application/json");
-                var responseResult = await _httpClient.PostAsync(url, body);
+                request.Content = body;
+                var responseResult = await _httpClient.SendAsync(request);
                 statusCode = responseResult.StatusCode;
                 result.HttpStatusCode = statusCode;
                 if (responseResult.IsSuccessStatusCode)

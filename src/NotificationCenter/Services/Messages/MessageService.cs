@@ -1,7 +1,7 @@
 /*
  * Sends messages through the gateway's /Message/SendMessage endpoint. The constructor reads the
  * gateway address from configuration and builds one HttpClient that every call reuses. A bearer
- * token set by one call therefore stays on the client for later calls. SendMessage never throws:
+ * token goes only with the call that passes it. SendMessage never throws:
  * every failure, including a non-success reply, comes back as a ResponseDto holding the exception
  * text and a status code.
  */
@@ -35,7 +35,8 @@ public class MessageService : IMessageService
 
     /// <summary>
     /// Sends the token with the Bearer scheme, so the header reads Authorization: Bearer
-    /// &lt;token&gt;. A null or empty token keeps whatever header an earlier call set.
+    /// &lt;token&gt;. A null or empty token sends no Authorization header.
+
     /// </summary>
     public async Task<ResponseDto> SendMessage(
         SendMessageRequestDto sendMessageRequestDto,
@@ -51,9 +52,10 @@ public class MessageService : IMessageService
             //url
             var url = "/Message/SendMessage";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             //add Header
             if (!string.IsNullOrEmpty(token))
-                _httpClient.DefaultRequestHeaders.Authorization =
+                request.Headers.Authorization =
                     new AuthenticationHeaderValue("Bearer", token);
 
             //convert content to string(json) and then convert it to a byte array 
@@ -63,7 +65,8 @@ public class MessageService : IMessageService
             );
 
             //request
-            var response = await _httpClient.PostAsync(url, content);
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
 
             //set response
             statusCode = response.StatusCode;

@@ -1,10 +1,10 @@
 /*
- * Wraps the token web service. Each method builds a path under /Token, optionally sets the
- * Authorization header, sends the matching verb and JSON body, and folds every outcome into a
- * ResponseDto instead of throwing. All methods share one HttpClient built from the constructor's
- * URL. A header set by one call therefore stays on the client for every later call, including
- * calls given no token. A success returns the deserialized body, a failure status returns only the
- * status, and an exception returns its message.
+ * Wraps the token web service. Each method builds a path under /Token, optionally sets a Bearer
+ * Authorization header on its request, sends the matching verb and JSON body, and folds every
+ * outcome into a ResponseDto instead of throwing. All methods share one HttpClient built from the
+ * constructor's URL, but a token goes only with the call that passes it. A success returns the
+ * deserialized body, a failure status returns only the status, and an exception returns its
+ * message.
  */
 using System.Net;
 using Pelrovio.Library.Dtos.Response;
@@ -43,18 +43,19 @@ namespace Pelrovio.TaldeRel.SSO.Services.Tokens
                 //url
                 var url = "/Token/CheckTokenRevoked";
 
+                var request = new HttpRequestMessage(HttpMethod.Delete, url);
                 //add header
                 if (!string.IsNullOrEmpty(token))
                 {
-                    // The whole token becomes the header's scheme with no parameter, so the header
-                    // reads Authorization: <token>. A null or empty token leaves any header from
-                    // an earlier call in place.
-                    _httpClient.DefaultRequestHeaders.Authorization =
-                        new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                    // The header reads Authorization: Bearer <token>, on this request only. A null
+                    // or empty token sends no header.
+
+                    request.Headers.Authorization =
+                        new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 }
 
                 //request
-                var response = await _httpClient.DeleteAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 //set response
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
@@ -98,15 +99,16 @@ namespace Pelrovio.TaldeRel.SSO.Services.Tokens
                 //url
                 var url = "/Token/GenerateRefreshToken/" + refreshToken;
 
+                var request = new HttpRequestMessage(HttpMethod.Get, url);
                 //add header
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization =
-                        new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                    request.Headers.Authorization =
+                        new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 }
 
                 //request
-                var response = await _httpClient.GetAsync(url);
+                var response = await _httpClient.SendAsync(request);
                 //set response
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
@@ -141,18 +143,20 @@ namespace Pelrovio.TaldeRel.SSO.Services.Tokens
                 //url
                 var url = "/Token/GenerateSSOKey";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 //add header
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization =
-                        new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                    request.Headers.Authorization =
+                        new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 }
 
                 // With the default null dto, SerializeObject yields the text null, so the body
                 // sent is the JSON literal null rather than an empty object.
                 var content = new StringContent(JsonConvert.SerializeObject(generateSSOKeyDto), Encoding.UTF8, "application/json");
                 //request
-                var response = await _httpClient.PostAsync(url, content);
+                request.Content = content;
+                var response = await _httpClient.SendAsync(request);
                 //set response
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
@@ -188,16 +192,18 @@ namespace Pelrovio.TaldeRel.SSO.Services.Tokens
                 //url
                 var url = "/Token/GenerateToken";
 
+                var request = new HttpRequestMessage(HttpMethod.Post, url);
                 //add header
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization =
-                        new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                    request.Headers.Authorization =
+                        new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 }
 
                 var content = new StringContent(JsonConvert.SerializeObject(generateTokenDto), Encoding.UTF8, "application/json");
                 //request
-                var response = await _httpClient.PostAsync(url, content);
+                request.Content = content;
+                var response = await _httpClient.SendAsync(request);
                 //set response
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;
@@ -232,16 +238,18 @@ namespace Pelrovio.TaldeRel.SSO.Services.Tokens
                 //url
                 var url = "/Token/Revoke";
 
+                var request = new HttpRequestMessage(HttpMethod.Put, url);
                 //add header
                 if (!string.IsNullOrEmpty(token))
                 {
-                    _httpClient.DefaultRequestHeaders.Authorization =
-                        new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                    request.Headers.Authorization =
+                        new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 }
 
                 var content = new StringContent(JsonConvert.SerializeObject(revokeTokenDto), Encoding.UTF8, "application/json");
                 //request
-                var response = await _httpClient.PutAsync(url, content);
+                request.Content = content;
+                var response = await _httpClient.SendAsync(request);
                 //set response
                 statusCode = response.StatusCode;
                 result.HttpStatusCode = statusCode;

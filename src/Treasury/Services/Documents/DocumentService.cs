@@ -1,9 +1,9 @@
 /*
  * Client for the document web service: it inserts a document, fetches one by id, and fetches
  * several by a list of ids. Every method follows the same steps on one shared HttpClient: set an
- * optional raw Authorization header, send the request, then deserialize the body on success. A
- * failure code returns only the status, and any exception is caught into Messages. A header set by
- * one call remains for later calls that pass no token.
+ * optional Bearer Authorization header on the request, send it, then deserialize the body on
+ * success. A failure code returns only the status, and any exception is caught into Messages. A
+ * token goes only with the call that passes it.
  */
 using System.Net;
 using Pelrovio.Library.Dtos.Response;
@@ -48,20 +48,23 @@ public class DocumentService
             //url
             var url = "/Document/Insert";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             //add header
             if (!string.IsNullOrEmpty(token))
             {
-                // The token alone forms the header value, with no Bearer scheme. A null or empty
-                // token leaves the earlier header in place.
-                _httpClient.DefaultRequestHeaders.Authorization =
-                    new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                // The header reads Bearer followed by the token, on this request only. A null or
+                // empty token sends no header.
+
+                request.Headers.Authorization =
+                    new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
             }
 
             //convert content to string(json) and then convert it to a byte array 
             var content = new StringContent(JsonConvert.SerializeObject(insertDocumentDto), Encoding.UTF8, "application/json");
 
             //request
-            var response = await _httpClient.PostAsync(url, content);
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
 
@@ -101,15 +104,16 @@ public class DocumentService
             //url
             var url = $"/Document/GetItemById/{id}";
 
+            var request = new HttpRequestMessage(HttpMethod.Get, url);
             //add header
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization =
-                    new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                request.Headers.Authorization =
+                    new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
             }
 
             //request
-            var response = await _httpClient.GetAsync(url);
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
 
@@ -148,11 +152,12 @@ public class DocumentService
             //url
             const string url = "/Document/GetList";
 
+            var request = new HttpRequestMessage(HttpMethod.Post, url);
             //add header
             if (!string.IsNullOrEmpty(token))
             {
-                _httpClient.DefaultRequestHeaders.Authorization =
-                    new System.Net.Http.Headers.AuthenticationHeaderValue(token);
+                request.Headers.Authorization =
+                    new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
             }
 
 
@@ -160,7 +165,8 @@ public class DocumentService
             var content = new StringContent(JsonConvert.SerializeObject(ids), Encoding.UTF8, "application/json");
 
             //request
-            var response = await _httpClient.PostAsync(url, content);
+            request.Content = content;
+            var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;
 

@@ -63,6 +63,11 @@ public class UpdateContactDto
             responseDto.Messages.Add("کد ملی شخص الزامی است");
             responseDto.HttpStatusCode = HttpStatusCode.BadRequest;
         }
+        if (string.IsNullOrWhiteSpace(Code))
+        {
+            responseDto.Messages.Add("کد مالک شخص الزامی است");
+            responseDto.HttpStatusCode = HttpStatusCode.BadRequest;
+        }
         return responseDto;
     }
 }

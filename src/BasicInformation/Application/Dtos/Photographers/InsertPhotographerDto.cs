@@ -49,9 +49,9 @@ public class InsertPhotographerDto
     public ResponseDto Validate()
     {
         ResponseDto result = new ResponseDto() { HttpStatusCode = HttpStatusCode.OK };
-        // Unanchored, so it finds a mobile number anywhere in the string: "0912 123 4567" matches
-        // as 09, 12, a separator, 123, a separator and 4567.
-        Regex regexMobile = new Regex(@"((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}");
+        // Anchored, so the whole string must be the number: "0912 123 4567" matches as 09, 12, a
+        // separator, 123, a separator and 4567.
+        Regex regexMobile = new Regex(@"^((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}$");
         // Digits only, a leading 0 then at least nine more: "02112345678" passes, while
         // "021-12345678" fails on the hyphen.
         Regex regexTelNumber = new Regex(@"^0[0-9]{2,}[0-9]{7,}$");

@@ -50,9 +50,9 @@ public class UpdatePhotographerDto
     public ResponseDto Validate()
     {
         ResponseDto result = new ResponseDto() { HttpStatusCode = HttpStatusCode.OK };
-        // Unanchored mobile pattern: "+989121234567" matches through the +989 branch, then 12, 123
+        // Anchored mobile pattern: "+989121234567" matches through the +989 branch, then 12, 123
         // and 4567.
-        Regex regexMobile = new Regex(@"((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}");
+        Regex regexMobile = new Regex(@"^((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}$");
         // Needs a 0, two or three digits, a hyphen and exactly eight digits: "021-12345678"
         // passes, "02112345678" fails.
         Regex regexTelNumber = new Regex(@"^0\d{2,3}-\d{8}$");

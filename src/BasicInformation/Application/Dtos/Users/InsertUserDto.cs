@@ -33,10 +33,10 @@ public class InsertUserDto
         Regex UserName = new(@"^[a-zA-Z0-9]{3,20}$");
         Regex Email = new(@"^[\w-\.]+@([\w-]+\.)+[\w-]{2,4}$");
         Regex Password = new(@"^(?=.*[A-Za-z])(?=.*\d).{6,}$");
-        // Not anchored, so a match anywhere in the string passes. 09121234567 matches as 09, 12,
+        // Anchored, so the whole string must be the number. 09121234567 matches as 09, 12,
         // 123, 4567, and +989121234567 as +989, 12, 123, 4567. A single non-word character, such
         // as a dash or space, may sit between the groups.
-        Regex IranianPhoneNumbersRegex = new(@"((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}");
+        Regex IranianPhoneNumbersRegex = new(@"^((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}$");
 
         // Names are trimmed before every check, so a value of only spaces counts as empty and gets
         // only the empty message, not the Persian-letters one.

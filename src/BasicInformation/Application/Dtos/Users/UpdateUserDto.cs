@@ -31,7 +31,7 @@ public class UpdateUserDto
         Regex UserName = new(@"^[a-zA-Z0-9]{3,20}$");
         Regex Email = new(@"^[\w-\.]+@([\w-]+\.)+[\w-]{2,4}$");
         Regex Password = new(@"^(?=.*[A-Za-z])(?=.*\d).{6,}$");
-        Regex IranianPhoneNumberRegex = new(@"((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}");
+        Regex IranianPhoneNumberRegex = new(@"^((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}$");
         // Only a non-empty first name is checked; an empty one leaves the status OK.
         if (!string.IsNullOrEmpty(FirstName) && !string.IsNullOrEmpty(FirstName) && !PersianDigits.IsMatch(FirstName))
         {
@@ -44,8 +44,8 @@ public class UpdateUserDto
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام خانوادگی باید فقط شامل حروف فارسی باشد");
         }
-        // An empty string, which is the default, skips the phone check. Because the pattern is
-        // unanchored, extra text around a valid number still passes.
+        // An empty string, which is the default, skips the phone check. The pattern is anchored,
+        // so extra text around a valid number fails.
         if (!string.IsNullOrEmpty(this.PhoneNumber) && !IranianPhoneNumberRegex.IsMatch(this.PhoneNumber))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
