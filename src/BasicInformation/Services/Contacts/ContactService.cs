@@ -48,7 +48,6 @@ public class ContactService : IContactService
             if (!string.IsNullOrEmpty(token))
             {
                 // Only set when a token is given, and only on this request.
-
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             var response = await _httpClient.SendAsync(request);

@@ -48,7 +48,6 @@ public class KeepingLocationService
             {
                 // The header reads Bearer followed by the token, on this request only. A null or
                 // empty token skips this step, so the request has no Authorization header.
-
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
             // Serialized with Newtonsoft defaults and sent as UTF-8 with the application/json

@@ -44,7 +44,6 @@ public class OrganizationService
             if (!string.IsNullOrEmpty(token))
             {
                 // Set on this request only, so a later call without a token sends none.
-
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 

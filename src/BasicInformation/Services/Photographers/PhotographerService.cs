@@ -43,7 +43,6 @@ public class PhotographerService
             if (!string.IsNullOrEmpty(token))
             {
                 // Set on this request only, so later calls without a token send none.
-
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 

@@ -46,7 +46,6 @@ public class RoleService
             if (!string.IsNullOrEmpty(token))
             {
                 // The header reads Bearer followed by the token, on this request only.
-
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
             }
 

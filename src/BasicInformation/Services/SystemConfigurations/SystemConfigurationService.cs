@@ -21,7 +21,6 @@ public class SystemConfigurationService
     #region Properties
     /// <summary>
     /// Public and settable; every later call on this instance goes through it.
-
     /// </summary>
     public HttpClient _httpClient { get; set; }
     #endregion

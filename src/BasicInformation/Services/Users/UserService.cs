@@ -384,7 +384,6 @@ public class UserService
 
             // The request carries no user id and no body. The only thing identifying the user is
             // the Authorization header made from the token passed here.
-
             var response = await _httpClient.SendAsync(request);
             statusCode = response.StatusCode;
             result.HttpStatusCode = statusCode;

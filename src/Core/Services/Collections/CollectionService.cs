@@ -56,7 +56,6 @@ namespace Pelrovio.TaldeRel.Core.Services.Collections
 
                 // An empty token skips the header, so the request goes out with no Authorization
                 // header.
-
                 var request = new HttpRequestMessage(HttpMethod.Get, url);
                 if (!string.IsNullOrEmpty(token))
                     request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);

@@ -53,7 +53,6 @@ namespace Pelrovio.TaldeRel.Core.Services.Projects
                 // Sets the header on this request only, so calls on one instance never share a
                 // token, and a null or empty token sends none. The header reads Bearer followed by
                 // the token.
-
                 var request = new HttpRequestMessage(HttpMethod.Post, url);
                 if (!string.IsNullOrEmpty(token))
                     request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);

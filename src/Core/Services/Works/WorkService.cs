@@ -49,7 +49,6 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
                 {
                     // The header reads Bearer followed by the token and goes with this request
                     // only, so later or concurrent calls never send another call's token.
-
                     request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
                 }
                 var body = new StringContent(JsonConvert.SerializeObject(insertWorkDto), Encoding.UTF8, "application/json");

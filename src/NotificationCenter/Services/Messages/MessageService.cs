@@ -36,7 +36,6 @@ public class MessageService : IMessageService
     /// <summary>
     /// Sends the token with the Bearer scheme, so the header reads Authorization: Bearer
     /// &lt;token&gt;. A null or empty token sends no Authorization header.
-
     /// </summary>
     public async Task<ResponseDto> SendMessage(
         SendMessageRequestDto sendMessageRequestDto,

@@ -49,7 +49,6 @@ namespace Pelrovio.TaldeRel.SSO.Services.Tokens
                 {
                     // The header reads Authorization: Bearer <token>, on this request only. A null
                     // or empty token sends no header.
-
                     request.Headers.Authorization =
                         new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 }

@@ -54,7 +54,6 @@ public class DocumentService
             {
                 // The header reads Bearer followed by the token, on this request only. A null or
                 // empty token sends no header.
-
                 request.Headers.Authorization =
                     new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
             }
