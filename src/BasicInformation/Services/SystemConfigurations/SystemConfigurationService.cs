@@ -43,7 +43,7 @@ public class SystemConfigurationService
     /// </summary>
     public async Task<ResponseDto<List<SystemConfigurationDto>>> GetList(string? token = null)
     {
-        var result = new ResponseDto<List<SystemConfigurationDto>>() as ResponseDto<List<SystemConfigurationDto>>;
+        var result = new ResponseDto<List<SystemConfigurationDto>>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -80,7 +80,7 @@ public class SystemConfigurationService
     }
     public async Task<ResponseDto<SystemConfigurationDto>> GetItem(string key, string? token = null)
     {
-        var result = new ResponseDto<SystemConfigurationDto>() as ResponseDto<SystemConfigurationDto>;
+        var result = new ResponseDto<SystemConfigurationDto>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -121,7 +121,7 @@ public class SystemConfigurationService
     /// </summary>
     public async Task<ResponseDto> Insert(InsertSystemConfigurationDto insertSystemConfigurationDto, string? token = null)
     {
-        var result = new ResponseDto() as ResponseDto;
+        var result = new ResponseDto();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {

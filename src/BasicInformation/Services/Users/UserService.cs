@@ -57,10 +57,9 @@ public class UserService
     /// </summary>
     public async Task<PaginatedItemsDto<UserDto>> GetList(PaginationRequestDto<UserSearchDto, UserSortEnum> paginationRequestDto, string? token = null)
     {
-        // Status and messages are later written to this object through its
-        // ResponseDto<IEnumerable<UserDto>> cast. It is what the caller gets whenever the call
-        // does not end with a deserialized body.
-        var result = new PaginatedItemsDto<UserDto>() as PaginatedItemsDto<UserDto>;
+        // Status and messages are later written to this object. It is what the caller gets
+        // whenever the call does not end with a deserialized body.
+        var result = new PaginatedItemsDto<UserDto>();
         // Stays InternalServerError if the send itself throws, for example when no server is
         // reachable or the request times out, so the caller still sees a failure status. Once a
         // response arrives, it takes the real code.
@@ -85,7 +84,7 @@ public class UserService
             // Recorded before the body is read, so a later failure in reading or parsing still
             // reports the status the server actually sent.
             statusCode = response.StatusCode;
-            ((ResponseDto<IEnumerable<UserDto>>)result).HttpStatusCode = statusCode;
+            result.HttpStatusCode = statusCode;
             // IsSuccessStatusCode is true only for codes 200 through 299. Any other code, such as
             // 304 or 401, takes the else branch.
             if (response.IsSuccessStatusCode)
@@ -103,7 +102,7 @@ public class UserService
             }
             else
             {
-                ((ResponseDto<IEnumerable<UserDto>>)result).HttpStatusCode = response.StatusCode;
+                result.HttpStatusCode = response.StatusCode;
                 // A code such as 401 or 404 returns the empty page with that code and no messages.
                 // The error body is never read.
                 return result;
@@ -111,8 +110,8 @@ public class UserService
         }
         catch (Exception ex)
         {
-            ((ResponseDto<IEnumerable<UserDto>>)result).Messages = new List<string>() { ex.Message };
-            ((ResponseDto<IEnumerable<UserDto>>)result).HttpStatusCode = statusCode;
+            result.Messages = new List<string>() { ex.Message };
+            result.HttpStatusCode = statusCode;
             // Every exception ends here, including the 'response is empty' one, so network and
             // parsing failures come back as a result rather than being thrown to the caller.
             return result;
@@ -125,7 +124,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto<UserDto>> GetUserById(Guid id, string? token = null)
     {
-        var result = new ResponseDto<UserDto>() as ResponseDto<UserDto>;
+        var result = new ResponseDto<UserDto>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -163,7 +162,7 @@ public class UserService
     }
     public async Task<ResponseDto<UserDto>> GetUserByUserName(string userName, string? token = null)
     {
-        var result = new ResponseDto<UserDto>() as ResponseDto<UserDto>;
+        var result = new ResponseDto<UserDto>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -205,7 +204,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto<UserDto>> Insert(InsertUserDto insertUserDto, string? token = null)
     {
-        var result = new ResponseDto<UserDto>() as ResponseDto<UserDto>;
+        var result = new ResponseDto<UserDto>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -250,7 +249,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto<UserDto>> ValidateUser(ValidateUserDto loginDto, string? token = null)
     {
-        var result = new ResponseDto<UserDto>() as ResponseDto<UserDto>;
+        var result = new ResponseDto<UserDto>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -288,7 +287,7 @@ public class UserService
     }
     public async Task<ResponseDto<UserDto>> Update(UpdateUserDto updateUserDto, string? token = null)
     {
-        var result = new ResponseDto<UserDto>() as ResponseDto<UserDto>;
+        var result = new ResponseDto<UserDto>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -331,7 +330,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto> Disable(Guid id, string? token = null)
     {
-        var result = new ResponseDto() as ResponseDto;
+        var result = new ResponseDto();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -370,7 +369,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto<List<RoleDto>>> GetCurrentUserRoles(string? token = null)
     {
-        var result = new ResponseDto<List<RoleDto>>() as ResponseDto<List<RoleDto>>;
+        var result = new ResponseDto<List<RoleDto>>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -413,7 +412,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto> ValidatePassword(InsertUserDto insertUserDto, string? token = null)
     {
-        var result = new ResponseDto() as ResponseDto;
+        var result = new ResponseDto();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -451,7 +450,7 @@ public class UserService
     }
     public async Task<ResponseDto> ResetPasswordRequest(Guid id, string? token = null)
     {
-        var result = new ResponseDto() as ResponseDto;
+        var result = new ResponseDto();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -489,7 +488,7 @@ public class UserService
     }
     public async Task<ResponseDto> Enable(Guid id, string? token = null)
     {
-        var result = new ResponseDto() as ResponseDto;
+        var result = new ResponseDto();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -527,7 +526,7 @@ public class UserService
     }
     public async Task<ResponseDto> ResetPassword(ResetPasswordDto resetPasswordDto, string? token = null)
     {
-        var result = new ResponseDto() as ResponseDto;
+        var result = new ResponseDto();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {
@@ -569,7 +568,7 @@ public class UserService
     /// </summary>
     public async Task<ResponseDto<string>> GenerateChangePasswordToken(ValidateUserDto validateUserDto, string? token = null)
     {
-        var result = new ResponseDto<string>() as ResponseDto<string>;
+        var result = new ResponseDto<string>();
         var statusCode = HttpStatusCode.InternalServerError;
         try
         {

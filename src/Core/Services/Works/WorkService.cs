@@ -28,7 +28,7 @@ namespace Pelrovio.TaldeRel.Core.Services.Works
         {
             // Request paths begin with a slash, so they resolve from the host root: a base whose
             // path is /api/ would still send Insert to /Work/Insert on that host.
-            _httpClient = new HttpClient { BaseAddress = new Uri($"{url}") };
+            _httpClient = new HttpClient { BaseAddress = new Uri(url) };
         }
 
         /// <summary>

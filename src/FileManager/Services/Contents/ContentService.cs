@@ -21,7 +21,7 @@ namespace Pelrovio.TaldeRel.FileManager.Services.Contents
         {
             // The url string is the only configuration; a value that is not an absolute URI makes
             // this constructor throw.
-            _httpClient = new HttpClient { BaseAddress = new Uri($"{url}") };
+            _httpClient = new HttpClient { BaseAddress = new Uri(url) };
         }
 
         /// <summary>

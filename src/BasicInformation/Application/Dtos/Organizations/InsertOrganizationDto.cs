@@ -36,7 +36,6 @@ public class InsertOrganizationDto
     {
         ResponseDto result = new ResponseDto() { HttpStatusCode = HttpStatusCode.OK };
         Regex emailRegex = new Regex(@"^[\w-\.]+@([\w-]+\.)+[\w-]{2,4}$");
-        Regex passwordRegex = new Regex(@"^(?=.*[A-Za-z])(?=.*\d).{6,}$");
 
         // IsNullOrWhiteSpace makes a title of only spaces count as missing.
         if (string.IsNullOrWhiteSpace(Title))

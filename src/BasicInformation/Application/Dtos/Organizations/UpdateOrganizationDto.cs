@@ -38,7 +38,6 @@ public class UpdateOrganizationDto
     {
         ResponseDto result = new ResponseDto() { HttpStatusCode = HttpStatusCode.OK };
         Regex emailRegex = new Regex(@"^[\w-\.]+@([\w-]+\.)+[\w-]{2,4}$");
-        Regex passwordRegex = new Regex(@"^(?=.*[A-Za-z])(?=.*\d).{6,}$");
 
         // Whitespace-only titles count as missing.
         if (string.IsNullOrWhiteSpace(Title))

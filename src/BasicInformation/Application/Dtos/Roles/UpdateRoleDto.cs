@@ -21,9 +21,9 @@ public class UpdateRoleDto
 
         // Anchored at both ends and limited to Persian letters and whitespace, so a name with any
         // Latin letter or digit fails.
-        Regex regex = new Regex(@"^[ آابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهیئ\s]+$");
+        Regex persianLettersRegex = new Regex(@"^[ آابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهیئ\s]+$");
         // Unanchored, so AccessCode passes if it contains any digit: "A1" passes, "AB" fails.
-        Regex regex2 = new Regex(@"\d+");
+        Regex digitsRegex = new Regex(@"\d+");
 
         if (string.IsNullOrEmpty(Name))
         {
@@ -31,13 +31,13 @@ public class UpdateRoleDto
             result.Messages.Add("نام نقش نباید خالی باشد");
         }
 
-        if (!string.IsNullOrEmpty(Name) && !regex.IsMatch(Name))
+        if (!string.IsNullOrEmpty(Name) && !persianLettersRegex.IsMatch(Name))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام نقش باید فقط شامل حروف فارسی باشد");
         }
 
-        if (!string.IsNullOrEmpty(AccessCode) && !regex2.IsMatch(AccessCode))
+        if (!string.IsNullOrEmpty(AccessCode) && !digitsRegex.IsMatch(AccessCode))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("کد دسترسی نقش معتبر نمی‌باشد");

@@ -27,12 +27,10 @@ public class InsertUserDto
         };
         // Accepts one or more of the listed Persian letters, spaces or other whitespace. Latin
         // letters and digits of any script fail, so Ali or Reza2 is rejected.
-        Regex PersianDigits = new(@"^[ آابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهیئ\s]+$");
+        Regex PersianLetters = new(@"^[ آابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهیئ\s]+$");
         // Three to twenty ASCII letters or digits: ab fails on length, and ali_1 fails on the
         // underscore.
-        Regex UserName = new(@"^[a-zA-Z0-9]{3,20}$");
-        Regex Email = new(@"^[\w-\.]+@([\w-]+\.)+[\w-]{2,4}$");
-        Regex Password = new(@"^(?=.*[A-Za-z])(?=.*\d).{6,}$");
+        Regex UserNameRegex = new(@"^[a-zA-Z0-9]{3,20}$");
         // Anchored, so the whole string must be the number. 09121234567 matches as 09, 12,
         // 123, 4567, and +989121234567 as +989, 12, 123, 4567. A single non-word character, such
         // as a dash or space, may sit between the groups.
@@ -45,7 +43,7 @@ public class InsertUserDto
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام نباید خالی باشد");
         }
-        if (!string.IsNullOrEmpty(FirstName.Trim()) && !PersianDigits.IsMatch(FirstName.Trim()))
+        if (!string.IsNullOrEmpty(FirstName.Trim()) && !PersianLetters.IsMatch(FirstName.Trim()))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام باید فقط شامل حروف فارسی باشد");
@@ -55,7 +53,7 @@ public class InsertUserDto
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام خانوادگی نباید خالی باشد");
         }
-        if (!string.IsNullOrEmpty(LastName.Trim()) && !PersianDigits.IsMatch(LastName.Trim()))
+        if (!string.IsNullOrEmpty(LastName.Trim()) && !PersianLetters.IsMatch(LastName.Trim()))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام خانوادگی باید فقط شامل حروف فارسی باشد");
@@ -68,7 +66,7 @@ public class InsertUserDto
         }
         // A username of only spaces fails here as well, because it trims to an empty string that
         // the pattern rejects, so it gets both username messages.
-        if (!string.IsNullOrEmpty(this.UserName) && !UserName.IsMatch(this.UserName.Trim()))
+        if (!string.IsNullOrEmpty(this.UserName) && !UserNameRegex.IsMatch(this.UserName.Trim()))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام کاربری باید فقط شامل حروف انگلیسی و یا عدد باشد");

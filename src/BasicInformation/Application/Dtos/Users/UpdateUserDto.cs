@@ -27,19 +27,16 @@ public class UpdateUserDto
         {
             HttpStatusCode = HttpStatusCode.OK,
         };
-        Regex PersianDigits = new(@"^[ آابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهیئ\s]+$");
-        Regex UserName = new(@"^[a-zA-Z0-9]{3,20}$");
-        Regex Email = new(@"^[\w-\.]+@([\w-]+\.)+[\w-]{2,4}$");
-        Regex Password = new(@"^(?=.*[A-Za-z])(?=.*\d).{6,}$");
+        Regex PersianLetters = new(@"^[ آابپتثجچحخدذرزژسشصضطظعغفقکگلمنوهیئ\s]+$");
         Regex IranianPhoneNumberRegex = new(@"^((0?9)|(\+?989))\d{2}\W?\d{3}\W?\d{4}$");
         // Only a non-empty first name is checked; an empty one leaves the status OK.
-        if (!string.IsNullOrEmpty(FirstName) && !string.IsNullOrEmpty(FirstName) && !PersianDigits.IsMatch(FirstName))
+        if (!string.IsNullOrEmpty(FirstName) && !PersianLetters.IsMatch(FirstName))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام باید فقط شامل حروف فارسی باشد");
         }
         // The same rule applies to the last name, each failure adding its own message.
-        if (!string.IsNullOrEmpty(LastName) && !string.IsNullOrEmpty(LastName) && !PersianDigits.IsMatch(LastName))
+        if (!string.IsNullOrEmpty(LastName) && !PersianLetters.IsMatch(LastName))
         {
             result.HttpStatusCode = HttpStatusCode.BadRequest;
             result.Messages.Add("نام خانوادگی باید فقط شامل حروف فارسی باشد");
